@@ -161,8 +161,8 @@ public abstract class BaseOfficePublipostage<TEntity> : BasePublipostage<TEntity
                             }
 
                             // All groups save to the same path, named from the record plus its
-                            // extension, for example "Dupont" and "doc" give "folder\Dupont.doc".
-                            var printFile = _fileSystem.FileInfo.New("{0}\\{1}".ToFormatInvariant(folder.FullName, saveFileName));
+                            // extension, for example "Dupont" and "doc" give "folder/Dupont.doc".
+                            var printFile = _fileSystem.FileInfo.New(_fileSystem.Path.Combine(folder.FullName, saveFileName));
                             foreach (BaseGroupeDocument<TEntity> group in Groups.Values)
                             {
                                 var saveAsResult = ((BaseOfficeGroupeDocument<TEntity>)group).SaveAsWordFile(printFile);

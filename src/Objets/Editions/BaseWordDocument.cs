@@ -329,8 +329,8 @@ public abstract class BaseWordDocument<TEntity, TDocument>
                 }
                 OnDocumentPrint(e);
 
-                // Définition de l'enregistrement d'impression du document
-                SetState(DocumentState.DocumentPrintEnabled);
+                // Le document est enregistré : état attendu par le groupe (BaseOfficeGroupeDocument)
+                SetState(DocumentState.Saved);
             }
             else
             {

@@ -36,6 +36,11 @@ where TEntity : BaseEntity
     }
 
     /// <summary>
+    /// Obtient le type de document : un document de l'application Word, que les publipostages démarrent
+    /// </summary>
+    public override DocumentType TypeDocument => DocumentType.OfficeDocument;
+
+    /// <summary>
     /// Se produit lors du chargement du document 
     /// </summary>
     public event EventHandler<LoadingDocumentsInteropEventArgs>? LoadingDocuments;
