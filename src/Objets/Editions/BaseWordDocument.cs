@@ -280,8 +280,8 @@ public abstract class BaseWordDocument<TEntity, TDocument>
     }
 
     /// <summary>
-    /// Same state rules as Print; when SupportsSaveAsWordFile is false the call returns without any
-    /// effect or state change.
+    /// Same refusals as Print, but a written document ends Saved; when SupportsSaveAsWordFile is false
+    /// the call returns without any effect or state change.
     /// </summary>
     public void SaveAsWordFile(IFileInfo file)
     {
