@@ -133,12 +133,14 @@ public sealed class Range
         {
             var row = cell.Address.RowNumber + rowStep;
             var column = cell.Address.ColumnNumber + columnStep;
-            if (row < 1 || column < 1 || row > XLHelper.MaxRowNumber || column > XLHelper.MaxColumnNumber
-                || cell.Worksheet.Cell(row, column).Value.IsBlank)
+            var next = row < 1 || column < 1 || row > XLHelper.MaxRowNumber || column > XLHelper.MaxColumnNumber
+                ? null
+                : cell.Worksheet.Cell(row, column);
+            if (next is null || next.Value.IsBlank)
             {
                 return new Range(cell.AsRange());
             }
-            cell = cell.Worksheet.Cell(row, column);
+            cell = next;
         }
     }
 

@@ -30,8 +30,9 @@ public sealed class Range
         get => _document.Content.Text[Start..End];
         set
         {
-            _document.ReplaceText(Start, End, value ?? string.Empty);
-            End = Start + (value ?? string.Empty).Length;
+            var texte = value ?? string.Empty;
+            _document.ReplaceText(Start, End, texte);
+            End = Start + texte.Length;
         }
     }
 

@@ -72,8 +72,9 @@ public sealed class Selection
     public void TypeParagraph()
     {
         var current = CurrentParagraph();
-        ActiveDocument().Content.Text += "\r";
-        ActiveDocument().Content.Paragraphs.Add(new ParagraphFormat
+        var content = ActiveDocument().Content;
+        content.Text += "\r";
+        content.Paragraphs.Add(new ParagraphFormat
         {
             StyleName = current.StyleName,
             Alignment = current.Alignment,

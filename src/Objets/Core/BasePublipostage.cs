@@ -199,7 +199,7 @@ public abstract class BasePublipostage<TEntity>
         {
             ParentStatusSetInfo(FormIcons.Sablier, CB_Objets_Core.BasePublipostage_OpenDocuments_Ouverture);
         }
-        var documents = Groups.Values.SelectMany(groupe => groupe.Documents.Values).ToList();
+        var documents = AllDocuments().ToList();
         documents.ForEach(document => document.Open());
         return documents.TrueForAll(document => document.State != DocumentState.Error);
     }
@@ -213,7 +213,7 @@ public abstract class BasePublipostage<TEntity>
         {
             ParentStatusSetInfo(FormIcons.Sablier, CB_Objets_Core.BasePublipostage_CloseDocuments_Fermeture);
         }
-        foreach (var document in Groups.Values.SelectMany(groupe => groupe.Documents.Values))
+        foreach (var document in AllDocuments())
         {
             document.Close();
         }
@@ -275,4 +275,6 @@ public abstract class BasePublipostage<TEntity>
     protected void ParentProgressBarSetValue(int valeur) => Parent?.ProgressBarSetValue(valeur);
 
     protected void ParentResetAllStatusInfo() => Parent?.ResetAllStatusInfo();
+
+    private IEnumerable<BaseDocument<TEntity>> AllDocuments() => Groups.Values.SelectMany(groupe => groupe.Documents.Values);
 }
