@@ -1,5 +1,6 @@
 using System.IO.Abstractions;
 using GallaTor.Objets.Core;
+using GallaTor.Objets.Editions;
 using GallaTor.Office.Interop;
 
 namespace GallaTor.Tests;
@@ -16,6 +17,26 @@ public class EditionDocumentTests
     private static readonly Client Dupont = new() { Nom = "Dupont", Ville = "Nantes" };
 
     private static readonly FileSystem Disque = new();
+
+    /// <summary>
+    /// Document dérivé qui pose lui-même le document de son Word (SetInteropWordDocument).
+    /// </summary>
+    private sealed class LettreDirecte : BaseWordDocument<Client, WordDocument>
+    {
+        public LettreDirecte(IServiceProvider services, NetOffice.WordApi.Document document) : base(services, 1)
+        {
+            DocumentOpening += (_, _) =>
+            {
+                SetInteropWordDocument(document, WordApplication.NewInstance());
+                SetState(DocumentState.WaitingData);
+            };
+            DocumentBeginWriteData += (_, e) =>
+            {
+                e.Document.BookmarkSetTexte("Nom", e.DataEntity.Nom);
+                e.Handled = true;
+            };
+        }
+    }
 
     private static Lettre Ouverte(IServiceProvider services, int nombreExemplaires = 1)
     {
@@ -146,6 +167,21 @@ public class EditionDocumentTests
         Assert.Equal("Impossible d'exécuter l'opération, le document Word est en attente d'écriture", Assert.Single(prompt.Messages));
         Assert.False(File.Exists(Path.Combine(folder, "Vide.doc")));
         Assert.Throws<ArgumentNullException>(() => pdf.SaveAsPdfFile(null!));
+    }
+
+    [Fact]
+    public void Document_pose_par_SetInteropWordDocument_ecrit_et_enregistre()
+    {
+        var word = new NetOffice.WordApi.Application();
+        using var lettre = new LettreDirecte(TestFiles.Services(), word.Documents.Open(TestFiles.Modele()));
+        var fichier = Path.Combine(TestFiles.NewFolder(), "Dupont.doc");
+
+        lettre.Open();
+        lettre.WriteDataEditInitiale(Dupont);
+        lettre.SaveAsWordFile(Disque.FileInfo.New(fichier));
+
+        Assert.Equal(DocumentState.Saved, lettre.State);
+        Assert.StartsWith("Cher client Dupont,", TestFiles.Saved(fichier).GetProperty("Text").GetString());
     }
 
     [Fact]

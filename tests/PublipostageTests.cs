@@ -29,7 +29,8 @@ public class PublipostageTests
     public void Publipostage_Interop_un_fichier_par_client_selectionne()
     {
         var services = TestFiles.Services();
-        using var publipostage = new InteropPublipostage(services, new Groupe(new Lettre(services, TestFiles.Modele())));
+        var modeleRelatif = Path.GetRelativePath(Environment.CurrentDirectory, TestFiles.Modele());
+        using var publipostage = new InteropPublipostage(services, new Groupe(new Lettre(services, modeleRelatif)));
         AjouterClients(publipostage);
         var parent = new ParentRecorder();
         publipostage.Parent = parent;

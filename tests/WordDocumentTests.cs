@@ -150,7 +150,9 @@ public class WordDocumentTests
         document.ExportAsPdf(pdf);
         document.PrintOut("Imprimante-WordDocument");
 
-        Assert.Equal("Durand", word.App.OpenDocument(copie)!.BookmarkGetTexte("Nom"));
+        var relue = word.App.OpenDocument(copie)!;
+        Assert.Equal("Durand", relue.BookmarkGetTexte("Nom"));
+        relue.Close();
         Assert.StartsWith("Cher client Durand,", File.ReadAllText(pdf));
         var queue = TestFiles.Queue("Imprimante-WordDocument");
         Assert.Equal(1, queue.NumberOfJobs);
@@ -160,8 +162,8 @@ public class WordDocumentTests
         string? closedName = null;
         document.DocumentClosed += (_, e) => closedName = e.FileName;
         document.Close();
-        Assert.EndsWith("Modele.doc", closedName);
-        Assert.Equal(1, word.App.ActiveDocumentsCount);
+        Assert.Equal(copie, closedName);
+        Assert.Equal(0, word.App.ActiveDocumentsCount);
         var ex = Assert.Throws<ComInteropException>(() => document.BookmarkGetTexte("Nom"));
         Assert.Equal("Échec d'accès au document.", ex.Message);
     }

@@ -12,11 +12,14 @@ namespace NetOffice.WordApi;
 /// </summary>
 public sealed class Document
 {
+    private string _fullName;
+    private bool _released;
+
     internal Document(Application application, string name, string fullName, DocumentContent content)
     {
         Application = application;
         Name = name;
-        FullName = fullName;
+        _fullName = fullName;
         Content = content;
         content.Bookmarks.ForEach(bookmark => bookmark.Document = this);
         content.Tables.ForEach(table => table.Document = this);
@@ -24,12 +27,13 @@ public sealed class Document
 
     public Application Application { get; }
 
-    public string Name { get; }
+    public string Name { get; private set; }
 
     /// <summary>
-    /// Chemin complet du fichier ouvert, ou le nom d'un document ajouté.
+    /// Chemin complet du fichier ouvert ou enregistré, ou le nom d'un document ajouté ; COMException une
+    /// fois le document fermé, comme un objet libéré par Word.
     /// </summary>
-    public string FullName { get; }
+    public string FullName => _released ? throw Released() : _fullName;
 
     public Bookmarks Bookmarks => new(this);
 
@@ -47,9 +51,25 @@ public sealed class Document
 
     public void Select() => Application.ActiveDocument = this;
 
-    public void Close(bool saveChanges) => Application.Documents.Remove(this);
+    public void Close(bool saveChanges)
+    {
+        if (_released)
+        {
+            throw Released();
+        }
+        _released = true;
+        Application.Documents.Remove(this);
+    }
 
-    public void SaveAs(string fileName) => Write(fileName, JsonSerializer.Serialize(Content, DocumentContent.JsonOptions));
+    /// <summary>
+    /// Enregistre le document, qui devient ce fichier (FullName, Name), comme dans Word.
+    /// </summary>
+    public void SaveAs(string fileName)
+    {
+        Write(fileName, JsonSerializer.Serialize(Content, DocumentContent.JsonOptions));
+        _fullName = Path.GetFullPath(fileName);
+        Name = Path.GetFileName(_fullName);
+    }
 
     /// <summary>
     /// Tient lieu du moteur PDF : le fichier reçoit le texte du document.
@@ -80,6 +100,8 @@ public sealed class Document
         Content.Tables.ForEach(table => table.Position = Shift(table.Position));
         Content.Shapes.ForEach(shape => shape.Position = Shift(shape.Position));
     }
+
+    private static COMException Released() => new("The object invoked has disconnected from its clients.");
 
     private static void Write(string fileName, string contents)
     {

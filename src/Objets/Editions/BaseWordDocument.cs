@@ -532,9 +532,8 @@ public abstract class BaseWordDocument<TEntity, TDocument>
     [System.CLSCompliant(false)]
     protected void SetInteropWordDocument(NetOffice.WordApi.Document wordDocument, Office.Interop.WordApplication wordApplication)
     {
-        // The using disposes the wrapper when this method returns, so WordDocument holds an
-        // already disposed object.
-        using var doc = new Office.Interop.WordDocument(wordDocument, wordApplication);
+        // The wrapper is kept open: it is disposed with this document (Dispose).
+        var doc = new Office.Interop.WordDocument(wordDocument, wordApplication);
         WordDocument = (TDocument)(IWordDocument)doc;
     }
 

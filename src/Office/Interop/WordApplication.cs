@@ -257,14 +257,15 @@ public sealed class WordApplication : IDisposable
                 // The printer is restored before quitting; if OpenApplication was never called,
                 // _wordApp is null and this block is skipped.
                 _wordApp.ActivePrinter = _initialPrinter;
-                // Quits without saving open documents.
-                _wordApp.Quit(false);
                 if (_openDocuments is not null)
                 {
-                    // Document wrappers are disposed after Word has quit.
+                    // Document wrappers are disposed before Word quits, while their documents can
+                    // still be closed.
                     _openDocuments.Dispose();
                     _openDocuments = null;
                 }
+                // Quits without saving open documents.
+                _wordApp.Quit(false);
                 _wordApp.Dispose();
                 _wordApp = null;
             }
@@ -306,7 +307,7 @@ public sealed class WordApplication : IDisposable
     #endregion Code auxiliaire
 
     /// <summary>
-    /// Represents a dictionary of open Word documents, keyed by full file name.
+    /// Represents a dictionary of open Word documents, keyed by the path or name they were opened under.
     /// </summary>
     /// <remarks>
     /// Initializes a new instance of the <see cref="DocumentsDictionary"/> class.
@@ -357,11 +358,12 @@ public sealed class WordApplication : IDisposable
         /// <param name="e">An object containing data about the document closure event, including the file name of the document.</param>
         private void HandleDocumentClosed(object? sender, DocumentEventArgs e)
         {
-            // Removal uses the event's file name, so it only matches entries whose key is that
-            // same string.
-            if (ContainsKey(e.FileName))
+            // Removal looks for the closed wrapper itself, whatever key it was stored under (the
+            // path given, a document's name), since Word's full name may differ from it.
+            string? key = this.FirstOrDefault(pair => ReferenceEquals(pair.Value, sender)).Key;
+            if (key is not null)
             {
-                _ = Remove(e.FileName);
+                _ = Remove(key);
             }
         }
 
