@@ -59,11 +59,22 @@ public class ExcelTests
                 Assert.Equal("Clients", relu.Name);
                 Assert.Equal("Nom", relu.GetRange("A1").Value);
                 Assert.Equal(42d, relu.GetRange(1, 2).Value);
-                Assert.Equal(new object[,] { { "x", "x" }, { "x", "x" }, { "y", "y" } }, relu.GetRange(2, 1, 4, 2).Value);
+                var valeurs = (object[,])relu.GetRange(2, 1, 4, 2).Value;
+                Assert.Equal(["x", "x", "x", "x", "y", "y"], valeurs.Cast<object>());
+                Assert.Equal(("x", "y", 3), (valeurs[1, 1], valeurs[3, 2], valeurs.GetLength(0)));
                 Assert.Null(relu.GetRange("C1").Value);
                 Assert.Throws<ComInteropException>(() => relu.Name = "Nom/invalide");
                 Assert.Throws<ComInteropException>(() => relu.GetRange("pas une adresse"));
+                var horsFeuille = Assert.Throws<ComInteropException>(() => relu.GetRange(0, 1));
+                Assert.Equal("Erreur COM lors de la création du range dans la feuille Excel.", horsFeuille.Message);
             }
+
+            var ouvert = excel.OpenWorkbook(courant)!;
+            ouvert.Feuilles[0].GetRange("A1").Value = "Client";
+            var modifie = Path.Combine(folder, "Modifie.xlsx");
+            ouvert.SaveAs(modifie);
+            Assert.Equal("Client", excel.OpenWorkbook(modifie)!.Feuilles[0].GetRange("A1").Value);
+            Assert.Equal("Nom", excel.OpenWorkbook(courant)!.Feuilles[0].GetRange("A1").Value);
         }
         finally
         {
@@ -102,7 +113,8 @@ public class ExcelTests
             Assert.Equal(XlVerticalTextAlign.Top, nombre.VerticalAlignment);
             Assert.Equal(XlHorizontalTextAlign.Center, (sheet.GetRange(2, 1).HorizontalAlignment = XlHorizontalTextAlign.Center));
             Assert.Equal(XlHorizontalTextAlign.Center, sheet.GetRange(2, 1).HorizontalAlignment);
-            Assert.NotNull(nombre.Font);
+            ((NetOffice.ExcelApi.Font)sheet.GetRange(1, 1, 1, 2).Font).Bold = true;
+            Assert.True(((NetOffice.ExcelApi.Font)formule.Font).Bold);
         }
         finally
         {

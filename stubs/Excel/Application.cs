@@ -52,8 +52,8 @@ public sealed class Workbooks : IEnumerable<Workbook>
     {
         try
         {
-            using var stream = File.OpenRead(fileName);
-            return Register(new XLWorkbook(stream));
+            // ClosedXML relit ce flux à chaque enregistrement : il reste ouvert, en mémoire.
+            return Register(new XLWorkbook(new MemoryStream(File.ReadAllBytes(fileName))));
         }
         catch (Exception ex)
         {

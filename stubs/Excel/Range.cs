@@ -37,10 +37,27 @@ public sealed class Range
         XLRange = range;
     }
 
-    public Range this[int row, int column] => new(XLRange.Cell(row, column).AsRange());
+    /// <summary>
+    /// Cellule de la plage ; COMException hors de la feuille, comme Excel.
+    /// </summary>
+    public Range this[int row, int column]
+    {
+        get
+        {
+            try
+            {
+                return new(XLRange.Cell(row, column).AsRange());
+            }
+            catch (ArgumentOutOfRangeException ex)
+            {
+                throw new COMException($"Cell outside the sheet: ({row}, {column})", ex);
+            }
+        }
+    }
 
     /// <summary>
-    /// Valeur : nombre (double), texte, booléen, date (DateTime), vide (null) ; un tableau pour plusieurs cellules.
+    /// Valeur : nombre (double), texte, booléen, date (DateTime), vide (null) ; pour plusieurs cellules, un
+    /// tableau à partir de 1, comme Excel.
     /// </summary>
     public object? Value
     {
@@ -105,7 +122,7 @@ public sealed class Range
             : throw new COMException("Invalid vertical alignment: " + value);
     }
 
-    public object Font => FirstCell.Style.Font;
+    public Font Font => new(XLRange);
 
     public int Row => XLRange.RangeAddress.FirstAddress.RowNumber;
 
@@ -161,14 +178,51 @@ public sealed class Range
         {
             return ToObject(FirstCell.Value, value2);
         }
-        var values = new object?[XLRange.RowCount(), XLRange.ColumnCount()];
-        for (var row = 0; row < values.GetLength(0); row++)
+        var values = (object?[,])Array.CreateInstance(typeof(object), [XLRange.RowCount(), XLRange.ColumnCount()], [1, 1]);
+        for (var row = 1; row <= values.GetLength(0); row++)
         {
-            for (var column = 0; column < values.GetLength(1); column++)
+            for (var column = 1; column <= values.GetLength(1); column++)
             {
-                values[row, column] = ToObject(XLRange.Cell(row + 1, column + 1).Value, value2);
+                values[row, column] = ToObject(XLRange.Cell(row, column).Value, value2);
             }
         }
         return values;
+    }
+}
+
+/// <summary>
+/// Police d'Excel sur toute la plage ; la lecture donne celle de la première cellule.
+/// </summary>
+public sealed class Font
+{
+    private readonly IXLRange _range;
+
+    internal Font(IXLRange range)
+    {
+        _range = range;
+    }
+
+    public string Name
+    {
+        get => _range.FirstCell().Style.Font.FontName;
+        set => _range.Style.Font.FontName = value;
+    }
+
+    public double Size
+    {
+        get => _range.FirstCell().Style.Font.FontSize;
+        set => _range.Style.Font.FontSize = value;
+    }
+
+    public bool Bold
+    {
+        get => _range.FirstCell().Style.Font.Bold;
+        set => _range.Style.Font.Bold = value;
+    }
+
+    public bool Italic
+    {
+        get => _range.FirstCell().Style.Font.Italic;
+        set => _range.Style.Font.Italic = value;
     }
 }
