@@ -61,6 +61,29 @@ public class ExcelImportTests
     }
 
     [Fact]
+    public void Colonne_seule_importee()
+    {
+        using var import = new ExcelImport();
+
+        import.LoadFile(Classeur(["Nom"], ["Dupont"], ["Roy"]));
+
+        Assert.Equal("Nom", Assert.Single(import.Data!.Columns.Cast<System.Data.DataColumn>()).ColumnName);
+        Assert.Equal(["Dupont", "Roy"], import.Data.Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+    }
+
+    [Fact]
+    public void Entete_en_double_leve_et_Excel_est_quitte()
+    {
+        var path = Classeur(["Nom", "Nom"]);
+        var demarres = NetOffice.ExcelApi.Application.RunningInstances;
+        using var import = new ExcelImport();
+
+        Assert.Throws<System.Data.DuplicateNameException>(() => import.LoadFile(path));
+
+        Assert.Equal(demarres, NetOffice.ExcelApi.Application.RunningInstances);
+    }
+
+    [Fact]
     public void Fichier_absent_signale_a_l_utilisateur()
     {
         var missing = Path.Combine(TestFiles.NewFolder(), "absent.xlsx");

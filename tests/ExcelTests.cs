@@ -1,9 +1,23 @@
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using GallaTor.Office.Interop;
 
 namespace GallaTor.Tests;
 
 public class ExcelTests
 {
+    /// <summary>
+    /// Ajoute au fichier une feuille graphique, comme Excel en enregistre.
+    /// </summary>
+    private static void AjouterFeuilleGraphique(string path)
+    {
+        using var document = SpreadsheetDocument.Open(path, true);
+        var part = document.WorkbookPart!;
+        var graphique = part.AddNewPart<ChartsheetPart>();
+        graphique.Chartsheet = new Chartsheet(new ChartSheetViews(new ChartSheetView { WorkbookViewId = 0U }));
+        part.Workbook.Sheets!.Append(new Sheet { Name = "Graphique1", SheetId = 2U, Id = part.GetIdOfPart(graphique) });
+    }
+
     [Fact]
     public void Application_ouvre_cree_ouvre_et_quitte()
     {
@@ -27,6 +41,14 @@ public class ExcelTests
         }
         Assert.False(excel.IsRunning);
         Assert.Equal(string.Empty, excel.ActivePrinter);
+
+        var demarres = NetOffice.ExcelApi.Application.RunningInstances;
+        excel.OpenApplication(false);
+        excel.Dispose();
+        var suivante = ExcelApplication.NewInstance();
+        suivante.OpenApplication(false);
+        suivante.Dispose();
+        Assert.Equal(demarres, NetOffice.ExcelApi.Application.RunningInstances);
     }
 
     [Fact]
@@ -50,6 +72,7 @@ public class ExcelTests
             workbook.SaveAs(ancien);
             workbook.SaveAsCurrent(courant);
             workbook.Close();
+            AjouterFeuilleGraphique(ancien);
             Assert.Throws<ComInteropException>(() => workbook.DonneNombreFeuilles());
             Assert.Throws<ComInteropException>(() => workbook.Feuilles);
 

@@ -1,9 +1,11 @@
 // Stand-in for Excel (NetOffice.ExcelApi), which can't run on this machine: the workbook work is
-// handed to ClosedXML, on real .xlsx files.
+// handed to ClosedXML, on real .xlsx files; the chart sheets of a file are read with the Open XML SDK.
 using System.Collections;
 using System.Printing;
 using System.Runtime.InteropServices;
 using ClosedXML.Excel;
+using DocumentFormat.OpenXml.Packaging;
+using OpenXmlSheet = DocumentFormat.OpenXml.Spreadsheet.Sheet;
 
 namespace NetOffice.ExcelApi;
 
@@ -12,23 +14,42 @@ namespace NetOffice.ExcelApi;
 /// </summary>
 public sealed class Application : IDisposable
 {
+    private readonly Workbooks _workbooks = new();
+    private bool _running = true;
+    private bool _released;
+
+    public Application() => RunningInstances++;
+
+    /// <summary>
+    /// Excel démarrés et pas encore quittés : les processus qui tourneraient sur le poste.
+    /// </summary>
+    public static int RunningInstances { get; private set; }
+
     public bool Visible { get; set; }
 
     public bool DisplayAlerts { get; set; } = true;
 
     public string ActivePrinter { get; set; } = LocalPrintServer.DefaultPrinterName;
 
-    public Workbooks Workbooks { get; } = new();
+    public Workbooks Workbooks => _released ? throw new COMException("The automation object has been released.") : _workbooks;
 
     /// <summary>
-    /// Ferme les classeurs encore ouverts, sans les enregistrer.
+    /// Ferme les classeurs encore ouverts, sans les enregistrer, et arrête Excel.
     /// </summary>
-    public void Quit() => Workbooks.ToList().ForEach(workbook => workbook.Close(false));
-
-    public void Dispose()
+    public void Quit()
     {
-        // Rien à libérer : aucun processus Excel n'est lancé.
+        Workbooks.ToList().ForEach(workbook => workbook.Close(false));
+        if (_running)
+        {
+            _running = false;
+            RunningInstances--;
+        }
     }
+
+    /// <summary>
+    /// Libère l'objet d'automatisation sans arrêter Excel ; un appel ensuite lève une COMException.
+    /// </summary>
+    public void Dispose() => _released = true;
 }
 
 public sealed class Workbooks : IEnumerable<Workbook>
@@ -53,7 +74,8 @@ public sealed class Workbooks : IEnumerable<Workbook>
         try
         {
             // ClosedXML relit ce flux à chaque enregistrement : il reste ouvert, en mémoire.
-            return Register(new XLWorkbook(new MemoryStream(File.ReadAllBytes(fileName))));
+            var bytes = File.ReadAllBytes(fileName);
+            return Register(new XLWorkbook(new MemoryStream(bytes)), ChartSheets(bytes));
         }
         catch (Exception ex)
         {
@@ -67,9 +89,23 @@ public sealed class Workbooks : IEnumerable<Workbook>
 
     internal void Remove(Workbook workbook) => _workbooks.Remove(workbook);
 
-    private Workbook Register(XLWorkbook book)
+    /// <summary>
+    /// Feuilles graphiques du fichier, que ClosedXML ne lit pas, à leur rang parmi les feuilles.
+    /// </summary>
+    private static List<(int Position, Chart Chart)> ChartSheets(byte[] bytes)
     {
-        var workbook = new Workbook(this, book);
+        using var document = SpreadsheetDocument.Open(new MemoryStream(bytes), false);
+        var part = document.WorkbookPart!;
+        return part.Workbook.Sheets!.Elements<OpenXmlSheet>()
+            .Select((sheet, position) => (Position: position, Part: part.GetPartById(sheet.Id!)))
+            .Where(sheet => sheet.Part is ChartsheetPart)
+            .Select(sheet => (sheet.Position, new Chart()))
+            .ToList();
+    }
+
+    private Workbook Register(XLWorkbook book, List<(int Position, Chart Chart)>? charts = null)
+    {
+        var workbook = new Workbook(this, book, charts ?? []);
         _workbooks.Add(workbook);
         return workbook;
     }
@@ -79,16 +115,24 @@ public sealed class Workbook
 {
     private readonly Workbooks _workbooks;
     private readonly XLWorkbook _book;
+    private readonly List<(int Position, Chart Chart)> _charts;
 
-    internal Workbook(Workbooks workbooks, XLWorkbook book)
+    internal Workbook(Workbooks workbooks, XLWorkbook book, List<(int Position, Chart Chart)> charts)
     {
         _workbooks = workbooks;
         _book = book;
+        _charts = charts;
     }
 
-    public Sheets Worksheets => new(_book);
+    /// <summary>
+    /// Les feuilles de calcul seules.
+    /// </summary>
+    public Sheets Worksheets => new(_book, []);
 
-    public Sheets Sheets => new(_book);
+    /// <summary>
+    /// Toutes les feuilles, graphiques compris, comme Excel.
+    /// </summary>
+    public Sheets Sheets => new(_book, _charts);
 
     /// <summary>
     /// Enregistre le classeur au format .xlsx, quel que soit le format demandé.
@@ -121,17 +165,31 @@ public sealed class Workbook
 public sealed class Sheets : IEnumerable
 {
     private readonly XLWorkbook _book;
+    private readonly List<(int Position, Chart Chart)> _charts;
 
-    internal Sheets(XLWorkbook book)
+    internal Sheets(XLWorkbook book, List<(int Position, Chart Chart)> charts)
     {
         _book = book;
+        _charts = charts;
     }
 
-    public int Count => _book.Worksheets.Count;
+    public int Count => _book.Worksheets.Count + _charts.Count;
 
     public object this[int index] => index >= 1 && index <= Count
-        ? new Worksheet(_book.Worksheet(index))
+        ? All()[index - 1]
         : throw new COMException($"Invalid index: {index}");
 
-    public IEnumerator GetEnumerator() => _book.Worksheets.Select(sheet => new Worksheet(sheet)).GetEnumerator();
+    public IEnumerator GetEnumerator() => All().GetEnumerator();
+
+    private List<object> All()
+    {
+        var sheets = _book.Worksheets.Select(sheet => (object)new Worksheet(sheet)).ToList();
+        _charts.ForEach(chart => sheets.Insert(chart.Position, chart.Chart));
+        return sheets;
+    }
 }
+
+/// <summary>
+/// Feuille graphique ; src/ n'en appelle aucun membre.
+/// </summary>
+public sealed class Chart;

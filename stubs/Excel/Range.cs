@@ -133,8 +133,8 @@ public sealed class Range
     private IXLCell FirstCell => XLRange.FirstCell();
 
     /// <summary>
-    /// Part de la première cellule et avance, dans la direction, sur les cellules non vides contiguës ;
-    /// s'arrête sur la dernière (reste sur place quand la voisine est vide).
+    /// Comme Excel : de la première cellule, sur les cellules non vides contiguës jusqu'à la dernière ; quand
+    /// la voisine est vide, jusqu'à la prochaine cellule non vide dans la direction, ou au bord de la feuille.
     /// </summary>
     public Range End(XlDirection direction)
     {
@@ -146,19 +146,34 @@ public sealed class Range
             _ => (0, 1)
         };
         var cell = FirstCell;
-        while (true)
+        var next = Next(cell, rowStep, columnStep);
+        if (next is not null && !cell.Value.IsBlank && !next.Value.IsBlank)
         {
-            var row = cell.Address.RowNumber + rowStep;
-            var column = cell.Address.ColumnNumber + columnStep;
-            var next = row < 1 || column < 1 || row > XLHelper.MaxRowNumber || column > XLHelper.MaxColumnNumber
-                ? null
-                : cell.Worksheet.Cell(row, column);
-            if (next is null || next.Value.IsBlank)
+            while (next is not null && !next.Value.IsBlank)
             {
-                return new Range(cell.AsRange());
+                cell = next;
+                next = Next(cell, rowStep, columnStep);
             }
-            cell = next;
+            return new Range(cell.AsRange());
         }
+        var (row, column) = (cell.Address.RowNumber, cell.Address.ColumnNumber);
+        var ahead = cell.Worksheet.CellsUsed(used => !used.Value.IsBlank
+                && (rowStep == 0
+                    ? used.Address.RowNumber == row && (used.Address.ColumnNumber - column) * columnStep > 0
+                    : used.Address.ColumnNumber == column && (used.Address.RowNumber - row) * rowStep > 0))
+            .MinBy(used => Math.Abs(used.Address.RowNumber - row) + Math.Abs(used.Address.ColumnNumber - column));
+        return new Range(ahead?.AsRange() ?? cell.Worksheet.Cell(
+            rowStep == 0 ? row : rowStep > 0 ? XLHelper.MaxRowNumber : 1,
+            columnStep == 0 ? column : columnStep > 0 ? XLHelper.MaxColumnNumber : 1).AsRange());
+    }
+
+    private static IXLCell? Next(IXLCell cell, int rowStep, int columnStep)
+    {
+        var row = cell.Address.RowNumber + rowStep;
+        var column = cell.Address.ColumnNumber + columnStep;
+        return row < 1 || column < 1 || row > XLHelper.MaxRowNumber || column > XLHelper.MaxColumnNumber
+            ? null
+            : cell.Worksheet.Cell(row, column);
     }
 
     private static object? ToObject(XLCellValue value, bool value2) => value.Type switch

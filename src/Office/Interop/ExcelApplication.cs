@@ -14,7 +14,7 @@ public sealed class ExcelApplication : IDisposable
 {
     /// <summary>
     /// Single shared wrapper for the whole process; every caller of NewInstance gets the same
-    /// object and so the same spreadsheet program.
+    /// object and so the same spreadsheet program, until it is disposed.
     /// </summary>
     private static ExcelApplication? s_Instance;
 
@@ -60,9 +60,10 @@ public sealed class ExcelApplication : IDisposable
     {
         lock (s_Mylock)
         {
-            // Creates the wrapper only; the spreadsheet program itself is started later by
-            // OpenApplication.
-            s_Instance ??= new ExcelApplication();
+            // Creates the wrapper only, again once it was disposed (its Dispose runs only once); the
+            // spreadsheet program itself is started later by OpenApplication.
+            if (s_Instance is null || s_Instance._disposedValue)
+                s_Instance = new ExcelApplication();
 
             return s_Instance;
         }
@@ -181,14 +182,14 @@ public sealed class ExcelApplication : IDisposable
     {
         if (!_disposedValue)
         {
+            // Runs on every first Dispose, before the program is disposed: Quit needs it alive, and
+            // disposes and clears it itself.
+            Quit();
+
             if (disposing)
             {
                 _excelApplication?.Dispose();
             }
-
-            // Runs on every first Dispose; once the program is disposed and cleared it has nothing
-            // left to do.
-            Quit();
 
             // Set last so a second Dispose call does nothing.
             _disposedValue = true;

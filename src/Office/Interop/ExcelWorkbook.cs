@@ -161,9 +161,9 @@ public sealed class ExcelWorkbook : IDisposable
         try
         {
             Collection<ExcelWorksheet> oFeuilles = [];
-            // Sheets may also contain chart sheets; the cast to Worksheet in foreach assumes every
-            // sheet is a worksheet.
-            foreach (Worksheet oFeuille in _excelWorkbook!.Sheets)
+            // Worksheets holds the worksheets alone (Sheets also holds chart sheets, which are not
+            // Worksheet), as DonneNombreFeuilles counts them.
+            foreach (Worksheet oFeuille in _excelWorkbook!.Worksheets)
             {
                 oFeuilles.Add(new ExcelWorksheet(oFeuille));
             }

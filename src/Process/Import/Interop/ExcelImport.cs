@@ -127,45 +127,51 @@ public sealed class ExcelImport : IDisposable
             }
         }
 
-        if (!chargementEchoue)
+        try
         {
-            // The table bounds are found by jumping from A1 in each direction, so the header row
-            // and the first column must be contiguous: a blank cell in row 1 or column A cuts the
-            // import short there.
-            var debColumn = wsheet!.Range("A1").End(XlDirection.xlToLeft).Column;
-            var finColumn = wsheet.Range("A1").End(XlDirection.xlToRight).Column;
-            var debLigne = wsheet.Range("A1").End(XlDirection.xlUp).Row;
-            var finLigne = wsheet.Range("A1").End(XlDirection.xlDown).Row;
-
-            // Invariant locale so the table's comparisons do not depend on the user's culture.
-            Data = new DataTable { Locale = CultureInfo.InvariantCulture };
-            for (var i = debColumn; i <= finColumn; i++)
+            if (!chargementEchoue)
             {
-                using var colonne = new DataColumn();
-                // Header cells must be non-empty: a null Value2 throws here, unlike the data cells
-                // below, which map null to an empty string.
-                colonne.ColumnName = wsheet.Cells[debLigne, i].Value2.ToString();
-                Data.Columns.Add(colonne);
-            }
+                // The table bounds are found by jumping from A1 in each direction, so the header row
+                // and the first column must be contiguous: a blank cell in row 1 or column A cuts the
+                // import short there. End would jump past a blank B1 or A2 (to the next filled cell or
+                // the sheet's edge), so these give one column or no row.
+                var debColumn = wsheet!.Range("A1").End(XlDirection.xlToLeft).Column;
+                var finColumn = wsheet.Range("B1").Value2 is null ? debColumn : wsheet.Range("A1").End(XlDirection.xlToRight).Column;
+                var debLigne = wsheet.Range("A1").End(XlDirection.xlUp).Row;
+                var finLigne = wsheet.Range("A2").Value2 is null ? debLigne : wsheet.Range("A1").End(XlDirection.xlDown).Row;
 
-            // Starts one row below the header; with only a header row the table has columns but no
-            // rows.
-            for (var i = debLigne + 1; i <= finLigne; i++)
-            {
-                var ligne = Data.NewRow();
-                ligne.BeginEdit();
-                for (var j = debColumn; j <= finColumn; j++)
-                    ligne[j - 1] = wsheet.Cells[i, j].Value2?.ToString() ?? string.Empty;
-                ligne.EndEdit();
-                Data.Rows.Add(ligne);
+                // Invariant locale so the table's comparisons do not depend on the user's culture.
+                Data = new DataTable { Locale = CultureInfo.InvariantCulture };
+                for (var i = debColumn; i <= finColumn; i++)
+                {
+                    using var colonne = new DataColumn();
+                    // Header cells must be non-empty: a null Value2 throws here, unlike the data cells
+                    // below, which map null to an empty string.
+                    colonne.ColumnName = wsheet.Cells[debLigne, i].Value2.ToString();
+                    Data.Columns.Add(colonne);
+                }
+
+                // Starts one row below the header; with only a header row the table has columns but no
+                // rows.
+                for (var i = debLigne + 1; i <= finLigne; i++)
+                {
+                    var ligne = Data.NewRow();
+                    ligne.BeginEdit();
+                    for (var j = debColumn; j <= finColumn; j++)
+                        ligne[j - 1] = wsheet.Cells[i, j].Value2?.ToString() ?? string.Empty;
+                    ligne.EndEdit();
+                    Data.Rows.Add(ligne);
+                }
             }
         }
-
-        // Release order is sheet, then workbook without saving, then the application, so no
-        // changes are written back to the file.
-        wsheet?.Dispose();
-        wbookapp?.Close(false);
-        excelApp?.Quit();
+        finally
+        {
+            // Release order is sheet, then workbook without saving, then the application, so no
+            // changes are written back to the file; it runs also when building the table throws.
+            wsheet?.Dispose();
+            wbookapp?.Close(false);
+            excelApp?.Quit();
+        }
     }
 
     private bool _disposedValue;
