@@ -165,6 +165,24 @@ public class PublipostageTests
     }
 
     [Fact]
+    public void Document_en_erreur_a_l_ouverture_et_Word_est_quitte()
+    {
+        var services = TestFiles.Services();
+        var refusee = new Lettre(services, TestFiles.Modele());
+        refusee.DocumentOpening += (_, _) => throw new InvalidOperationException("Lettre refusée");
+        using var publipostage = new InteropPublipostage(services, new Groupe(refusee));
+        AjouterClients(publipostage);
+        using var prompt = new PromptRecorder();
+        var folder = TestFiles.NewFolder();
+
+        publipostage.SaveAsWordFile(Disque.DirectoryInfo.New(folder));
+
+        Assert.Equal(["Lettre refusée"], prompt.Messages);
+        Assert.Empty(Directory.GetFiles(folder));
+        Assert.False(WordApplication.NewInstance().IsRunning);
+    }
+
+    [Fact]
     public void Modele_absent_arrete_le_publipostage_par_une_exception()
     {
         var services = TestFiles.Services();

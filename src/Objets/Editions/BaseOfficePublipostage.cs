@@ -256,11 +256,11 @@ public abstract class BaseOfficePublipostage<TEntity> : BasePublipostage<TEntity
                             UserMessage.MessageCritical(CB_Objets_Editions.BaseOfficePublipostage_InternalSaveAsWordFile_PrintError_Titel, CB_Objets_Editions.BaseOfficePublipostage_InternalSaveAsWordFile_PrintError_Message);
                         }
                     }
-
-                    // Documents close before Word quits.
-                    CloseDocuments(bWithStatusText: true);
-                    CloseExternalApplicationAfterPrint();
                 }
+
+                // Documents close before Word quits, also when one of them failed to open.
+                CloseDocuments(bWithStatusText: true);
+                CloseExternalApplicationAfterPrint();
             }
         }
 

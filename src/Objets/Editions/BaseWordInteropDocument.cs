@@ -17,8 +17,8 @@ public abstract class BaseWordInteropDocument<TEntity>
 where TEntity : BaseEntity
 {
     /// <summary>
-    /// Created per opening and disposed only in Dispose; opening again replaces it without
-    /// disposing the earlier instance.
+    /// The process-wide Word (WordApplication is a singleton), read at each opening and disposed
+    /// only in Dispose; opening again reads the same instance, or a new one once it was disposed.
     /// </summary>
     private WordApplication? _wordApp;
 
@@ -83,7 +83,7 @@ where TEntity : BaseEntity
 
         try
         { 
-            // Starts a new Word instance for every document opened.
+            // The shared Word instance, which the mailing or the caller has started.
             _wordApp = WordApplication.NewInstance();
 
             if (_wordApp is null || !_wordApp.IsRunning)
