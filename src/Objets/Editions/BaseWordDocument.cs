@@ -142,7 +142,7 @@ public abstract class BaseWordDocument<TEntity, TDocument>
                 // Copies are numbered from 1 to NombreExemplaires inclusive; zero or a negative
                 // count prints nothing yet still raises DocumentPrint and marks the document as
                 // output.
-                for (int i = 1, loopTo = NombreExemplaires; i <= loopTo; i++)
+                for (int i = 1; i <= NombreExemplaires; i++)
                 {
                     // With printing disabled the copy loop still runs but sends nothing, so the
                     // state moves on as if printed.

@@ -209,7 +209,6 @@ public sealed class WordApplication : IDisposable
         }
         try
         {
-            string sLocalFileName = fileName ?? string.Empty;
             Document? oDocument = _wordApp!.Documents.Open(fileName); // on a pas trouvé le document donc on l'ouvre (s'il est déjà ouvert avec un autre Microsoft.Office.Interop.Word on aura pas de problème)
             // When Open returns null, the file is searched among Word's open documents by exact
             // full name.
@@ -217,7 +216,7 @@ public sealed class WordApplication : IDisposable
             {
                 foreach (Document oTmpDocument in _wordApp.Documents) // on recherche parmis les fichier Word si le document existe
                 {
-                    if ((oTmpDocument.FullName ?? string.Empty) == sLocalFileName)
+                    if ((oTmpDocument.FullName ?? string.Empty) == fileName)
                     {
                         oDocument = oTmpDocument;
                         break;
@@ -228,13 +227,13 @@ public sealed class WordApplication : IDisposable
             {
                 // Add throws if the key is already present; the TryGetValue above prevents that
                 // for this key.
-                _openDocuments.Add(sLocalFileName, new WordDocument(oDocument, this)); // on hooke le Microsoft.Office.Interop.Word
-                return _openDocuments[sLocalFileName];
+                _openDocuments.Add(fileName, new WordDocument(oDocument, this)); // on hooke le Microsoft.Office.Interop.Word
+                return _openDocuments[fileName];
             }
             else
             {
                 throw new ComInteropException(
-                    CB_Office_Interop.WordApplication_OpenDocument_Aborted.ToFormatInvariant(sLocalFileName));
+                    CB_Office_Interop.WordApplication_OpenDocument_Aborted.ToFormatInvariant(fileName));
             }
         }
         catch (COMException Err)
