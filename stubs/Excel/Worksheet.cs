@@ -46,13 +46,13 @@ public sealed class Worksheet : IDisposable
         {
             return new Range(first);
         }
-        var a = first.RangeAddress;
-        var b = ToRange(cell2).RangeAddress;
+        var address1 = first.RangeAddress;
+        var address2 = ToRange(cell2).RangeAddress;
         return new Range(_sheet.Range(
-            Math.Min(a.FirstAddress.RowNumber, b.FirstAddress.RowNumber),
-            Math.Min(a.FirstAddress.ColumnNumber, b.FirstAddress.ColumnNumber),
-            Math.Max(a.LastAddress.RowNumber, b.LastAddress.RowNumber),
-            Math.Max(a.LastAddress.ColumnNumber, b.LastAddress.ColumnNumber)));
+            Math.Min(address1.FirstAddress.RowNumber, address2.FirstAddress.RowNumber),
+            Math.Min(address1.FirstAddress.ColumnNumber, address2.FirstAddress.ColumnNumber),
+            Math.Max(address1.LastAddress.RowNumber, address2.LastAddress.RowNumber),
+            Math.Max(address1.LastAddress.ColumnNumber, address2.LastAddress.ColumnNumber)));
     }
 
     public void Dispose()
