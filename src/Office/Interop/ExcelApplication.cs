@@ -182,14 +182,9 @@ public sealed class ExcelApplication : IDisposable
     {
         if (!_disposedValue)
         {
-            // Runs on every first Dispose, before the program is disposed: Quit needs it alive, and
-            // disposes and clears it itself.
+            // Runs on every first Dispose: Quit needs the program alive, then disposes and clears
+            // it itself.
             Quit();
-
-            if (disposing)
-            {
-                _excelApplication?.Dispose();
-            }
 
             // Set last so a second Dispose call does nothing.
             _disposedValue = true;
